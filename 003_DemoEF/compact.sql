@@ -1,0 +1,1 @@
+CREATE TABLE IF NOT EXISTS Departments (ID TEXT PRIMARY KEY, Name TEXT, PartitionKey TEXT, RowKey TEXT, ETag TEXT);
