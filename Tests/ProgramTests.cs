@@ -12,7 +12,7 @@ namespace Tests
     public class ProgramTests
     {
         static readonly string Root = AppDomain.CurrentDomain.BaseDirectory + "/../../../../";
-        static readonly string Database = Root + "003_DemoEF/bin/Debug/net48/compact.db";
+        static readonly string Database = Root + "DemoEF/bin/Debug/net48/compact.db";
 
         static string Run(string file, string arguments)
         {
@@ -33,7 +33,7 @@ namespace Tests
             CloudTable table = CloudStorageAccount.Parse("UseDevelopmentStorage=true").CreateCloudTableClient().GetTableReference("department");
             table.DeleteIfExists();
 
-            Run("mono", Root + "002_DemoAzure/bin/Debug/net48/DemoAzure.exe");
+            Run("mono", Root + "DemoAzure/bin/Debug/net48/DemoAzure.exe");
 
             Department saved = table.ExecuteQuery(new TableQuery<Department>()).Single();
             Assert.Equal("1", saved.PartitionKey);
@@ -48,7 +48,7 @@ namespace Tests
         {
             Run("sqlite3", Database + " \"DELETE FROM Departments\"");
 
-            Assert.Equal("4", Run("mono", Root + "003_DemoEF/bin/Debug/net48/DemoEF.exe").Trim());
+            Assert.Equal("4", Run("mono", Root + "DemoEF/bin/Debug/net48/DemoEF.exe").Trim());
 
             Assert.Equal("1|Jonas|1\n2|Jonas|2\n3|Jonas|3\n4|Jonas|4\n", Run("sqlite3", Database + " \"SELECT ID, Name, PartitionKey FROM Departments ORDER BY ID\""));
         }
