@@ -15,14 +15,12 @@ namespace DemoAzure
             newDep.ID = "1";
             newDep.Name = "Research";
 
-            var dep = newDep;
-
             // Sets the entity's partition and row keys from its fields; it must run before the
             // insert, since the table service rejects an entity without both keys.
-            dep.ConsolidatePartionKey_RowKey();
+            newDep.ConsolidatePartionKey_RowKey();
             
             //do insert
-            var insertOperation = TableOperation.Insert(dep);
+            var insertOperation = TableOperation.Insert(newDep);
             // Insert fails with a conflict if a department with the same keys already exists, so a
             // second run throws here.
             table.Execute(insertOperation);
