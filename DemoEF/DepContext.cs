@@ -1,4 +1,3 @@
-using System;
 using System.Data.Entity;
 using PersonDLL;
 
@@ -16,10 +15,10 @@ namespace DemoEF
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            modelBuilder.Entity<Department>().HasKey<string>(item => item.ID);
+            modelBuilder.Entity<Department>().HasKey(item => item.ID);
             // Timestamp is left out of the mapped columns, so only the other Department properties
             // are stored.
-            modelBuilder.Entity<Department>().Ignore<DateTimeOffset>(item => item.Timestamp);
+            modelBuilder.Entity<Department>().Ignore(item => item.Timestamp);
             base.OnModelCreating(modelBuilder);
         }
     }
