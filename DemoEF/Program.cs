@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity.Migrations;
 using System.Linq;
 using PersonDLL;
 
@@ -15,9 +16,9 @@ namespace DemoEF
                 for (int i = 1; i<5; i++)
                 {
                     var newdep = new Department { ID = i.ToString(), Name = "Jonas" };
-                    // Called before Add so the keys are set before saving.
+                    // Called before AddOrUpdate so the keys are set before saving.
                     newdep.ConsolidatePartionKey_RowKey();
-                    DepCon.Department.Add(newdep);
+                    DepCon.Department.AddOrUpdate(newdep);
                 }
                 DepCon.SaveChanges();
             }

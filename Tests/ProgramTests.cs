@@ -12,7 +12,6 @@ namespace Tests
     public class ProgramTests
     {
         static readonly string Root = AppDomain.CurrentDomain.BaseDirectory + "/../../../../";
-        static readonly string Database = Root + "DemoEF/bin/Debug/net48/compact.db";
 
         static string Run(string file, string arguments)
         {
@@ -46,11 +45,10 @@ namespace Tests
         [Fact]
         public void DemoEFSavesFourDepartmentsAndPrintsTheCount()
         {
-            Run("sqlite3", Database + " \"DELETE FROM Departments\"");
-
+            Assert.Equal("4", Run("mono", Root + "DemoEF/bin/Debug/net48/DemoEF.exe").Trim());
             Assert.Equal("4", Run("mono", Root + "DemoEF/bin/Debug/net48/DemoEF.exe").Trim());
 
-            Assert.Equal("1|Jonas|1\n2|Jonas|2\n3|Jonas|3\n4|Jonas|4\n", Run("sqlite3", Database + " \"SELECT ID, Name, PartitionKey FROM Departments ORDER BY ID\""));
+            Assert.Equal("1|Jonas|1\n2|Jonas|2\n3|Jonas|3\n4|Jonas|4\n", Run("sqlite3", Root + "DemoEF/bin/Debug/net48/compact.db \"SELECT ID, Name, PartitionKey FROM Departments ORDER BY ID\""));
         }
     }
 }

@@ -54,3 +54,8 @@ int sqlite3_close_interop(sqlite3 *db)
 {
     return sqlite3_close_v2(db);
 }
+
+const char *sqlite3_column_text_interop(sqlite3_stmt *stmt, int index, int *len)
+{
+    return measured((const char *)sqlite3_column_text(stmt, index), len);
+}
